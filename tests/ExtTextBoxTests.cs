@@ -37,6 +37,9 @@ public class ExtTextBoxTests
     Assert.Equal(new CharPoint(1, 2), box.GetCaretLCPosition);
     box.Text = "";
     Assert.Equal(new CharPoint(1, 1), box.GetCaretLCPosition);
+    box.Text = string.Concat(System.Linq.Enumerable.Repeat("abcdefghi\r\n", 7000));
+    box.SelectionStart = 76990;
+    Assert.Equal(new CharPoint(7000, 2), box.GetCaretLCPosition);
   }
 
   [Fact]

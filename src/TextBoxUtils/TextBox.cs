@@ -121,15 +121,14 @@ namespace TextBoxUtils {
 				
 				int col;   // character index of the first character of the caret line
 				int line;  // zero-based line in which position is based
-				int notb;  // low word of the selection: start of the selection
+				int notb;  // start of the selection
 				int val;   // 32-bit value returned for the selection
 				int valchk;  // zero-based column position of caret in line
 				// get the line in which caret resides
 				line = (int)SendMessage(hRef,EM_LINEFROMCHAR,-1,0);
-				val = (int)SendMessage(hRef,EM_GETSEL,0,0);
-				// The low word of the EM_GETSEL result is the start character index and the high
-				// word is the end. Masking keeps only the start.
-				notb = val & 0XFFFF;  //make hiword of val 0
+				// EM_GETSEL writes the start character index to the wParam pointer in full; the
+				// low word of its result holds only 16 bits of it.
+				val = (int)SendMessage(hRef,EM_GETSEL,out notb,0);
 				// get the character index at which the caret line starts
 				col = (int)SendMessage(hRef,EM_LINEINDEX,-1,0);
 				// Subtracting the line's start index gives a zero-based column. For "ab\r\ncd"
@@ -145,6 +144,11 @@ namespace TextBoxUtils {
 		extern static IntPtr SendMessage(
 		  System.Runtime.InteropServices.HandleRef hWnd,
 		  int Msg,int wParam,int lParam);
+		// EM_GETSEL form: wParam points at the int that receives the selection's start
+		[DllImport("user32")]
+		extern static IntPtr SendMessage(
+		  System.Runtime.InteropServices.HandleRef hWnd,
+		  int Msg,out int wParam,int lParam);
 		// GetCaretPos from user32.dll returns client coordinates
 		[DllImport("user32")]
 		extern static int GetCaretPos(ref Point pt); 

@@ -21,8 +21,9 @@ static MonoObject *get(MonoObject *obj, const char *name)
 	return mono_property_get_value(prop, obj, NULL, NULL);
 }
 
-/* wParam is taken as -1, as TextBox.cs sends it: the line that holds the selection's start. */
-intptr_t SendMessage(void *hWnd, int Msg, int wParam, int lParam)
+/* wParam is taken as -1, as TextBox.cs sends it: the line that holds the selection's start;
+ * for EM_GETSEL it points at the int that receives the selection's start. */
+intptr_t SendMessage(void *hWnd, int Msg, intptr_t wParam, int lParam)
 {
 	void *args[] = { &hWnd };
 	MonoMethod *from_handle = mono_class_get_method_from_name(forms_class("Control"), "FromHandle", 1);
@@ -39,7 +40,9 @@ intptr_t SendMessage(void *hWnd, int Msg, int wParam, int lParam)
 			line_start = i + 1;
 		}
 	switch (Msg) {
-	case EM_GETSEL: return (start & 0xFFFF) | ((start + length) << 16);
+	case EM_GETSEL:
+		*(int *)wParam = start;
+		return (start & 0xFFFF) | ((start + length) << 16);
 	case EM_LINEFROMCHAR: return line;
 	case EM_LINEINDEX: return line_start;
 	}
