@@ -119,24 +119,24 @@ namespace TextBoxUtils {
 				System.Runtime.InteropServices.HandleRef hRef = 
 					new System.Runtime.InteropServices.HandleRef(this,this.Handle);
 				
-				int col;   // character index of the first character of the caret line
+				int lineStart;   // character index of the first character of the caret line
 				int line;  // zero-based line in which position is based
-				int notb;  // start of the selection
+				int selStart;  // start of the selection
 				int val;   // 32-bit value returned for the selection
-				int valchk;  // zero-based column position of caret in line
+				int column;  // zero-based column position of caret in line
 				// get the line in which caret resides
 				line = (int)SendMessage(hRef,EM_LINEFROMCHAR,-1,0);
 				// EM_GETSEL writes the start character index to the wParam pointer in full; the
 				// low word of its result holds only 16 bits of it.
-				val = (int)SendMessage(hRef,EM_GETSEL,out notb,0);
+				val = (int)SendMessage(hRef,EM_GETSEL,out selStart,0);
 				// get the character index at which the caret line starts
-				col = (int)SendMessage(hRef,EM_LINEINDEX,-1,0);
+				lineStart = (int)SendMessage(hRef,EM_LINEINDEX,-1,0);
 				// Subtracting the line's start index gives a zero-based column. For "ab\r\ncd"
 				// with the caret after 'c', the start is 5, the line index is 1 and the line
 				// starts at 4, so the result is CharPoint(2,2).
-				valchk = notb - col;
-				ptLc = new CharPoint(line + 1,valchk + 1);
-        return new CharPoint(line + 1,valchk + 1);
+				column = selStart - lineStart;
+				ptLc = new CharPoint(line + 1,column + 1);
+        return new CharPoint(line + 1,column + 1);
 			} 
 		} 
 		// SendMessage from user32.dll
