@@ -114,7 +114,6 @@ namespace TextBoxUtils {
 			// Reading this.Handle creates the window handle if it does not exist yet, so this
 			// property works even before the control is shown.
 			get { 
-				CharPoint ptLc = CharPoint.Empty;
 				// HandleRef is a wrapper for a C-style handle
 				System.Runtime.InteropServices.HandleRef hRef = 
 					new System.Runtime.InteropServices.HandleRef(this,this.Handle);
@@ -122,20 +121,18 @@ namespace TextBoxUtils {
 				int lineStart;   // character index of the first character of the caret line
 				int line;  // zero-based line in which position is based
 				int selStart;  // start of the selection
-				int val;   // 32-bit value returned for the selection
 				int column;  // zero-based column position of caret in line
 				// get the line in which caret resides
 				line = (int)SendMessage(hRef,EM_LINEFROMCHAR,-1,0);
 				// EM_GETSEL writes the start character index to the wParam pointer in full; the
 				// low word of its result holds only 16 bits of it.
-				val = (int)SendMessage(hRef,EM_GETSEL,out selStart,0);
+				SendMessage(hRef,EM_GETSEL,out selStart,0);
 				// get the character index at which the caret line starts
 				lineStart = (int)SendMessage(hRef,EM_LINEINDEX,-1,0);
 				// Subtracting the line's start index gives a zero-based column. For "ab\r\ncd"
 				// with the caret after 'c', the start is 5, the line index is 1 and the line
 				// starts at 4, so the result is CharPoint(2,2).
 				column = selStart - lineStart;
-				ptLc = new CharPoint(line + 1,column + 1);
         return new CharPoint(line + 1,column + 1);
 			} 
 		} 
